@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using Microsoft.VisualBasic.FileIO;
 
@@ -48,6 +50,14 @@ namespace PMMeLogic
         {
             using (FileStream stream = File.Create(fileName))
                 Serializer.Serialize(stream, Messages);
+        }
+        /// <summary>
+        /// The messages whose From, To, Subject or Body holds the text, ignoring case.
+        /// </summary>
+        public List<PrivateMessage> Search(string text)
+        {
+            return Messages.Where(m => new[] { m.From, m.To, m.Subject, m.Body }
+                .Any(field => field != null && field.Contains(text, StringComparison.OrdinalIgnoreCase))).ToList();
         }
     }
 }

@@ -49,6 +49,20 @@ namespace PMMeUI
             // old archive.
             DataContext = _pmList;
         }
+        private void Select_Click(object sender, RoutedEventArgs e)
+        {
+            dgvMessages.SelectAll();
+        }
+        private void DeSelect_Click(object sender, RoutedEventArgs e)
+        {
+            dgvMessages.UnselectAll();
+        }
+        private void Search_Click(object sender, RoutedEventArgs e)
+        {
+            dgvMessages.SelectedItems.Clear();
+            foreach (PrivateMessage message in _pmList.Search(SearchTextbox.Text))
+                dgvMessages.SelectedItems.Add(message);
+        }
         private void About_Click(object sender, RoutedEventArgs e)
         {
             var aboutWindow =  new AboutWindow();

@@ -43,5 +43,13 @@ namespace PMMeLogic.Tests
             archive.WriteArchiveToFile(xml);
             Assert.Equivalent(archive.Messages, new PrivateMessageListVM(xml).Messages, true);
         }
+
+        [Fact]
+        public void SearchFindsTextInAnyFieldIgnoringCase()
+        {
+            PrivateMessageListVM archive = new PrivateMessageListVM(WriteTemp("pm.csv", Csv));
+            Assert.Same(archive.Messages[0], Assert.Single(archive.Search("HI, bob")));
+            Assert.Empty(archive.Search("nowhere"));
+        }
     }
 }

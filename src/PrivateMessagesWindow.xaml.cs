@@ -10,7 +10,7 @@ namespace PMMeUI
     /// </summary>
     public partial class PrivateMessagesWindow : Window
     {
-        private PrivateMessageListVM _pmList { get; set; }
+        private PrivateMessageListVM _pmList;
         public PrivateMessagesWindow()
         {
             InitializeComponent();

@@ -65,9 +65,8 @@ namespace PMMeUI
         }
         private void About_Click(object sender, RoutedEventArgs e)
         {
-            var aboutWindow =  new AboutWindow();
             // Modal, so the main window is blocked until the about dialog closes.
-            aboutWindow.ShowDialog();
+            new AboutWindow().ShowDialog();
         }
     }
 }
